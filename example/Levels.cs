@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using static Assets;
 
 /// <summary>
 /// The level builders by build index, as the engine would load the scenes: 0 the main menu, 1 the game, 2 the
@@ -7,17 +8,60 @@ using UnityEngine.UI;
 /// </summary>
 public static partial class Levels {
 
-	static GameObject Make (string name, GameObject parent, float x, float y, float z) {
-		GameObject g = new GameObject(name);
-		if (parent != null) g.transform.parent = parent.transform;
-		g.transform.localPosition = new Vector3(x, y, z);
-		return g;
-	}
-
 	static Text Write (string name, GameObject parent, string text) {
 		Text t = Make(name, parent, 0, 0, 0).AddComponent<Text>();
 		t.text = text;
 		return t;
+	}
+
+	/// <summary>A trigger box on the road, 2 high, its bottom on the ground.</summary>
+	static GameObject Zone (string name, float x, float z, float size) {
+		GameObject g = Make(name, null, x, 1, z);
+		Collider c = g.AddComponent<Collider>();
+		c.isTrigger = true;
+		c.size = new Vector3(size, 2, size);
+		return g;
+	}
+
+	static GameObject Hint (float x, float z, float size, bool active, string message, string messagePL) {
+		GameObject g = Zone("Tutorial", x, z, size);
+		Tutorial t = g.AddComponent<Tutorial>();
+		t.message = message;
+		t.messagePL = messagePL;
+		g.SetActive(active);
+		return g;
+	}
+
+	static Torch Torch (string name, float x, float z, bool lit) {
+		GameObject g = Make(name, null, x, 1, z);
+		g.AddComponent<Collider>();
+		Make("Particle System", g, 0, 1, 0);
+		Torch t = g.AddComponent<Torch>();
+		t.isActive = lit;
+		return t;
+	}
+
+	/// <summary>Links two torches; the first one drives the doors, if any.</summary>
+	static void Pair (Torch a, Torch b, GameObject[] doors) {
+		a.secondTorch = b;
+		b.secondTorch = a;
+		if (doors == null) return;
+		a.left = doors[0];
+		a.right = doors[1];
+	}
+
+	/// <summary>
+	/// Two doors across the road, each the child of a pivot at its hinge, as RotateAround about the parent needs.
+	/// </summary>
+	static GameObject[] Doors (string name, float z) {
+		GameObject[] doors = new GameObject[2];
+		for (int i = 0; i < 2; i++) {
+			float side = i == 0 ? -1 : 1;
+			GameObject hinge = Make(name + "Hinge", null, 2 * side, 0, z);
+			doors[i] = Make(name + (i == 0 ? "Left" : "Right"), hinge, -side, 1.5f, 0);
+			doors[i].AddComponent<Collider>().size = new Vector3(2, 3, 0.2f);
+		}
+		return doors;
 	}
 
 	public static void Menu () {
@@ -30,8 +74,8 @@ public static partial class Levels {
 		Write("TextEND", canvas, "             Exit");
 		GameObject menu = Make("Menu", null, 0, 0, 0);
 		MenuCamera m = menu.AddComponent<MenuCamera>();
-		m.tex = Assets.Texture("pointer");
-		m.choose_tex = Assets.Texture("highlight");
+		m.tex = Texture("pointer");
+		m.choose_tex = Texture("highlight");
 		Make("Camera", menu, 0, 2, -8).AddComponent<Camera>();
 	}
 }

@@ -111,7 +111,7 @@ public class Enemy2 : MonoBehaviour
 				float angle = model.transform.rotation.eulerAngles.y - 90;
 				Vector3 angle_v = new Vector3 (0, angle, 0);
 				// The spawn point is one unit along the facing direction and 0.5 up.
-				Vector3 vec = new Vector3(Mathf.Sin (- angle * 3.14159f/180), 0.5f, Mathf.Cos (- angle * 3.14159f/180));
+				Vector3 vec = new Vector3(Mathf.Cos (- angle * 3.14159f/180), 0.5f, Mathf.Sin (- angle * 3.14159f/180));
 				GameObject b = Resources.Load("FireballEnemy") as GameObject;
 				Instantiate(b ,transform.position + 1 * vec, new Quaternion());
 

@@ -15,6 +15,35 @@ public class Play {
 		Program.Setup();
 	}
 
+	protected Player hero;
+
+	/// <summary>Starts the game from the menu and runs the intro until the hero takes input (T 240).</summary>
+	protected Player Enter () {
+		Run(2, "Vertical=1", "Return");
+		Run(495);
+		hero = Get<Player>("Player");
+		return hero;
+	}
+
+	/// <summary>Moves the hero onto a pickup (or any object) and lets one frame run.</summary>
+	protected void Take (string name) {
+		Vector3 at = GameObject.Find(name).transform.position;
+		Put(hero, at.x, at.z);
+		Run(1);
+	}
+
+	protected static void Put (Component c, float x, float z) {
+		c.transform.position = new Vector3(x, c.transform.position.y, z);
+	}
+
+	protected static int HP (Player p) {
+		return Field<int>(p, "HP");
+	}
+
+	protected static int Mana (Player p) {
+		return Field<int>(p, "MANA");
+	}
+
 	protected static void Run (int frames, params string[] inputs) {
 		Program.Run(frames, inputs);
 	}

@@ -109,8 +109,9 @@ namespace UnityEngine {
 		}
 
 		public static Vector3 operator * (Quaternion q, Vector3 v) {
-			Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * q.inverse;
-			return new Vector3(r.x, r.y, r.z);
+			q = q.normal;
+			Vector3 t = new Vector3(q.y * v.z - q.z * v.y, q.z * v.x - q.x * v.z, q.x * v.y - q.y * v.x) * 2;
+			return v + t * q.w + new Vector3(q.y * t.z - q.z * t.y, q.z * t.x - q.x * t.z, q.x * t.y - q.y * t.x);
 		}
 	}
 
