@@ -28,6 +28,7 @@ public static partial class Levels {
 			"Przytrzymaj prawy przycisk myszy, aby namierzyc wroga. Z namierzonym wrogiem Spacja robi unik.");
 		Warrior(0, 1, 100);
 		Mage(3, 1, 115);
+		Zone("Ckeckpoint", 0, 125, 2).AddComponent<Ckeckpoint>();
 	}
 
 	static Player Hero () {
@@ -73,6 +74,7 @@ public static partial class Levels {
 		fire.messageOff2 = Hint(0, 19, 2, true, "These doors open when both torches burn.",
 			"Te drzwi otworza sie, gdy obie pochodnie beda plonac.").GetComponent<Tutorial>();
 		fire.enemy1 = Warrior(3, 1, 16);
+		fire.enemy1.name = "FireWarrior";
 		fire.enemy1.SetActive(false);
 		fire.t1 = Torch("FireTorch1", -3, 20, false);
 		fire.t2 = Torch("FireTorch2", 3, 20, false);

@@ -106,15 +106,15 @@ public class HeroTests : Play {
 	public void TheHeroDiesFadesOutAndRisesAtTheLastCheckpointWithBaseHealth () {
 		Enter();
 		Take("HealthRune");
-		GameObject second = Object.Instantiate(GameObject.Find("Ckeckpoint"), new Vector3(0, 1, 50), new Quaternion()) as GameObject;
-		Take(second.name);
+		Put(hero, 0, 125);
+		Run(1);
 		Put(hero, 0, 60);
 		hero.Damage(HP(hero), null);
 		Run(128);
 		Assert.Equal(0.5f, Get<Image>("BLACK_PANEL").color.a, 1);
 		Assert.Equal(0, Mana(hero));
 		Run(127);
-		Assert.Equal(new Vector3(0, 1, 50), hero.transform.position);
+		Assert.Equal(new Vector3(0, 1, 125), hero.transform.position);
 		Assert.Equal(210, HP(hero));
 		Assert.Equal(310, Field<int>(hero, "HPMAX"));
 		Assert.Equal(-255, hero.T);

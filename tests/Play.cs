@@ -32,6 +32,22 @@ public class Play {
 		Run(1);
 	}
 
+	protected void TakeAll () {
+		Take("FirePower");
+		Take("AirPower");
+		Take("WaterPower");
+		Take("EarthPower");
+	}
+
+	/// <summary>Faces north with one step, selects the power and clicks; returns the mana that the cast took.</summary>
+	protected int Cast (int power) {
+		RunUntil(() => Field<int>(hero, "ATTACK_COOLDOWN") == 0);
+		Run(1, "Vertical=1", "Alpha" + power);
+		int before = Mana(hero);
+		Run(1, "Mouse0");
+		return before - Mana(hero) + (hero.T % 5 == 0 ? 1 : 0);
+	}
+
 	protected static void Put (Component c, float x, float z) {
 		c.transform.position = new Vector3(x, c.transform.position.y, z);
 	}
@@ -46,6 +62,14 @@ public class Play {
 
 	protected static void Run (int frames, params string[] inputs) {
 		Program.Run(frames, inputs);
+	}
+
+	/// <summary>Runs frames until the condition holds, at most max of them; returns the frames run.</summary>
+	protected static int RunUntil (System.Func<bool> done, int max = 600, params string[] inputs) {
+		int n = 0;
+		for (; n < max && !done(); n++) Run(1, inputs);
+		Assert.True(done(), "condition not met in " + max + " frames");
+		return n;
 	}
 
 	protected static T Get<T> (string name) where T : Component {
