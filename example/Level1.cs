@@ -4,7 +4,8 @@ using static Assets;
 
 /// <summary>
 /// Level 1, the game, along one road running north (+z) from the hero's start, so that areas do not reach into
-/// each other: the four powers (z 8 to 62), upgrades and healing (70 to 86), a warrior and a mage (93 to 115).
+/// each other: the four powers (z 8 to 62), upgrades and healing (70 to 86), a warrior and a mage (93 to 115), a
+/// checkpoint (125), then the puzzles and arenas of Level1Far.cs.
 /// </summary>
 public static partial class Levels {
 
@@ -29,6 +30,8 @@ public static partial class Levels {
 		Warrior(0, 1, 100);
 		Mage(3, 1, 115);
 		Zone("Ckeckpoint", 0, 125, 2).AddComponent<Ckeckpoint>();
+		Puzzles();
+		Arenas();
 	}
 
 	static Player Hero () {

@@ -29,7 +29,7 @@ public static class Program {
 
 	public static void Setup () {
 		frame = 0;
-		Application.SetLevels(Levels.Menu, Levels.Game);
+		Application.SetLevels(Levels.Menu, Levels.Game, Levels.Credits);
 		Assets.Register();
 		Application.LoadLevel(0);
 	}

@@ -45,7 +45,7 @@ public class Boss : MonoBehaviour {
 		++T;
 		// Regenerates 1 HP every 60 frames, capped at HPMAX.
 		if(T%60 == 0) {
-			++HP;
+			HP = enemy_script.HP + 1;
 			if(HP > HPMAX) HP = HPMAX;
 			GetComponent<Enemies>().setHP(HP);
 		}
@@ -97,7 +97,7 @@ public class Boss : MonoBehaviour {
 			Vector3 q2 = q.eulerAngles;
 			float T = q2.y - 90;
 			Vector3 rot = new Vector3(0, T, 0);
-			Vector3 toIn = new Vector3(Mathf.Sin(-T * Mathf.PI/180), 0.5f, Mathf.Cos(-T * Mathf.PI/180));
+			Vector3 toIn = new Vector3(Mathf.Cos(-T * Mathf.PI/180), 0.5f, Mathf.Sin(-T * Mathf.PI/180));
 			Instantiate(fireball, transform.position + 1 *toIn, new Quaternion());
 			ATTACK_COOLDOWN = 90;
 		} else if(distance > 2.5) {

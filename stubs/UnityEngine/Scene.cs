@@ -14,7 +14,7 @@ namespace UnityEngine {
 		internal static Action[] levels = new Action[0];
 		internal static int pendingLevel = -1;
 		internal static bool inFrame;
-		static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+		static Dictionary<KeyValuePair<Type, string>, MethodInfo> messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 
 		internal static void Clear () {
 			foreach (GameObject g in objects.ToArray()) Kill(g);
@@ -76,17 +76,20 @@ namespace UnityEngine {
 				Collider c = g.GetComponent<Collider>();
 				if (c != null && g.activeInHierarchy) cols.Add(c);
 			}
+			int n = cols.Count;
+			Bounds[] bounds = new Bounds[n];
+			bool[] body = new bool[n];
+			for (int i = 0; i < n; i++) {
+				bounds[i] = cols[i].bounds;
+				body[i] = cols[i].rigidbody != null;
+			}
 			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
-			for (int i = 0; i < cols.Count; i++) {
-				Collider a = cols[i];
-				bool body = a.rigidbody != null;
-				Bounds ab = a.bounds;
-				for (int j = i + 1; j < cols.Count; j++) {
-					Collider b = cols[j];
-					if (!a.isTrigger && !b.isTrigger) continue;
-					if (!body && b.rigidbody == null) continue;
-					if (!ab.Intersects(b.bounds)) continue;
-					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
+			for (int i = 0; i < n; i++) {
+				for (int j = i + 1; j < n; j++) {
+					if (!cols[i].isTrigger && !cols[j].isTrigger) continue;
+					if (!body[i] && !body[j]) continue;
+					if (!bounds[i].Intersects(bounds[j])) continue;
+					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(cols[i], cols[j]);
 					now.Add(pair);
 					if (!touching.Contains(pair)) Both(pair, "OnTriggerEnter");
 				}
@@ -104,11 +107,10 @@ namespace UnityEngine {
 
 		/// <summary>Calls a message method by reflection, as the engine does; a parameter, where declared, gets arg.</summary>
 		static void Send (Component c, string message, object arg) {
-			Type type = c.GetType();
-			string key = type.FullName + "." + message;
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(c.GetType(), message);
 			MethodInfo m;
 			if (!messages.TryGetValue(key, out m)) {
-				m = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				m = key.Key.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				messages[key] = m;
 			}
 			if (m == null) return;
