@@ -8,18 +8,18 @@ public static class Assets {
 
 	public static void Register () {
 		foreach (string name in new string[] { "pointer", "highlight", "symbol_fire", "symbol_air", "symbol_water", "symbol_earth", "BossBar", "BossFrame" }) {
-			Texture(name);
+			Blank<Texture2D>(name);
 		}
-		Clip("Door");
-		Clip("Arena1");
-		Clip("BossMusic");
+		Blank<AudioClip>("Door");
+		Blank<AudioClip>("Arena1");
+		Blank<AudioClip>("BossMusic");
 		Spell("Fireball").AddComponent<Fireball>();
 		Spell("AirBolt").AddComponent<AirBolt>();
 		Spell("Frostbolt").AddComponent<Frostbolt>();
 		Spell("EarthStrike").AddComponent<EarthStrike>();
 		GameObject fireball = Make("FireballEnemy", null, 0, 0, 0);
 		fireball.AddComponent<FireballEnemy>();
-		fireball.AddComponent<AudioSource>().clip = Clip("FireballEnemySound");
+		fireball.AddComponent<AudioSource>().clip = Blank<AudioClip>("FireballEnemySound");
 		Resources.Register("FireballEnemy", fireball);
 		GameObject heal = Make("HealBall", null, 0, 0, 0);
 		heal.AddComponent<HealBall>();
@@ -36,25 +36,15 @@ public static class Assets {
 		return g;
 	}
 
-	/// <summary>The blank texture registered under that name, made on first use.</summary>
-	public static Texture2D Texture (string name) {
-		Texture2D t = Resources.Load(name) as Texture2D;
-		if (t == null) {
-			t = new Texture2D();
-			t.name = name;
-			Resources.Register(name, t);
+	/// <summary>The blank asset of that kind registered under that name, made on first use.</summary>
+	public static T Blank<T> (string name) where T : Object, new() {
+		T asset = Resources.Load(name) as T;
+		if (asset == null) {
+			asset = new T();
+			asset.name = name;
+			Resources.Register(name, asset);
 		}
-		return t;
-	}
-
-	public static AudioClip Clip (string name) {
-		AudioClip c = Resources.Load(name) as AudioClip;
-		if (c == null) {
-			c = new AudioClip();
-			c.name = name;
-			Resources.Register(name, c);
-		}
-		return c;
+		return asset;
 	}
 
 	/// <summary>A projectile: its script comes next, then the prefab is registered by the caller's name.</summary>
@@ -62,7 +52,7 @@ public static class Assets {
 		GameObject g = Make(name, null, 0, 0, 0);
 		g.AddComponent<Collider>().isTrigger = true;
 		g.AddComponent<Rigidbody>();
-		g.AddComponent<AudioSource>().clip = Clip(name + "Sound");
+		g.AddComponent<AudioSource>().clip = Blank<AudioClip>(name + "Sound");
 		Make("Sphere", g, 0, 0, 0);
 		Resources.Register(name, g);
 		return g;
@@ -75,7 +65,7 @@ public static class Assets {
 		g.AddComponent<Enemies>();
 		g.AddComponent<Collider>().size = new Vector3(1, 2, 1);
 		g.AddComponent<Rigidbody>();
-		g.AddComponent<AudioSource>().clip = Clip("Skeleton");
+		g.AddComponent<AudioSource>().clip = Blank<AudioClip>("Skeleton");
 		Make(model, g, 0, 0, 0).AddComponent<Animation>();
 		Make("Flames", g, 0, 0, 0).SetActive(false);
 		GameObject ice = Make("Ice", g, 0, 0, 0);

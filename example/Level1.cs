@@ -57,8 +57,8 @@ public static partial class Levels {
 	static void PauseMenu () {
 		GameObject g = Make("PauseMenu", null, 0, 0, 0);
 		PauseMenu menu = g.AddComponent<PauseMenu>();
-		menu.tex = Texture("pointer");
-		menu.choose_tex = Texture("highlight");
+		menu.tex = Blank<Texture2D>("pointer");
+		menu.choose_tex = Blank<Texture2D>("highlight");
 		menu.text1 = Write("PauseTitle", g, "PAUSE").gameObject;
 		menu.text2 = Write("PauseResume", g, "Resume").gameObject;
 		menu.text3 = Write("PauseQuit", g, "Main menu").gameObject;

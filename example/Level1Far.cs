@@ -74,8 +74,8 @@ public static partial class Levels {
 	static Boss BossAt (float x, float z) {
 		GameObject g = Skeleton("Boss", "model", x, 1, z);
 		Boss b = g.AddComponent<Boss>();
-		b.HPbar = Texture("BossBar");
-		b.HPedge = Texture("BossFrame");
+		b.HPbar = Blank<Texture2D>("BossBar");
+		b.HPedge = Blank<Texture2D>("BossFrame");
 		g.SetActive(false);
 		return b;
 	}
@@ -141,7 +141,7 @@ public static partial class Levels {
 		music.left = doors[0];
 		music.right = doors[1];
 		Boss boss = BossAt(0, 310);
-		boss.music = Clip("BossMusic");
+		boss.music = Blank<AudioClip>("BossMusic");
 		boss.t1 = Torch("BossTorch", 4, 306, true);
 		boss.toActivate = Make("BossBridge", null, 0, 0, 318);
 		boss.toActivate.SetActive(false);

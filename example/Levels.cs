@@ -52,6 +52,7 @@ public static partial class Levels {
 
 	/// <summary>
 	/// Two doors across the road, each the child of a pivot at its hinge, as RotateAround about the parent needs.
+	/// They are scenery: with no physics, nothing would stop at them.
 	/// </summary>
 	static GameObject[] Doors (string name, float z) {
 		GameObject[] doors = new GameObject[2];
@@ -59,7 +60,6 @@ public static partial class Levels {
 			float side = i == 0 ? -1 : 1;
 			GameObject hinge = Make(name + "Hinge", null, 2 * side, 0, z);
 			doors[i] = Make(name + (i == 0 ? "Left" : "Right"), hinge, -side, 1.5f, 0);
-			doors[i].AddComponent<Collider>().size = new Vector3(2, 3, 0.2f);
 		}
 		return doors;
 	}
@@ -74,8 +74,8 @@ public static partial class Levels {
 		Write("TextEND", canvas, "             Exit");
 		GameObject menu = Make("Menu", null, 0, 0, 0);
 		MenuCamera m = menu.AddComponent<MenuCamera>();
-		m.tex = Texture("pointer");
-		m.choose_tex = Texture("highlight");
+		m.tex = Blank<Texture2D>("pointer");
+		m.choose_tex = Blank<Texture2D>("highlight");
 		Make("Camera", menu, 0, 2, -8).AddComponent<Camera>();
 	}
 }
