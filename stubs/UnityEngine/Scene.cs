@@ -21,6 +21,7 @@ namespace UnityEngine {
 			doomed.Clear();
 			touching.Clear();
 			pendingLevel = -1;
+			inFrame = false;
 		}
 
 		internal static void Frame () {
