@@ -125,8 +125,9 @@ public static partial class Levels {
 	static GameObject Wall (string name, float z) {
 		GameObject g = Zone(name, 0, z, 1);
 		g.GetComponent<Collider>().size = new Vector3(4, 3, 1);
-		g.AddComponent<BrokenWall>().onDestroy = Make(name + "Rubble", null, 0, 0, z);
-		g.GetComponent<BrokenWall>().onDestroy.SetActive(false);
+		GameObject rubble = Make(name + "Rubble", null, 0, 0, z);
+		rubble.SetActive(false);
+		g.AddComponent<BrokenWall>().onDestroy = rubble;
 		return g;
 	}
 }
