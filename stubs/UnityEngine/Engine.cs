@@ -71,9 +71,7 @@ namespace UnityEngine {
 		/// <summary>True when the ray meets an active collider that does not hold its origin, within maxDistance.</summary>
 		public static bool Raycast (Vector3 origin, Vector3 direction, float maxDistance) {
 			direction.Normalize();
-			foreach (GameObject g in Scene.objects) {
-				Collider c = g.GetComponent<Collider>();
-				if (c == null || !g.activeInHierarchy) continue;
+			foreach (Collider c in Scene.Colliders()) {
 				Bounds b = c.bounds;
 				if (b.Contains(origin)) continue;
 				float near = 0, far = maxDistance;

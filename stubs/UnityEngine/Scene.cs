@@ -71,12 +71,18 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Unity's rule: a pair sends messages when one collider is a trigger and one object has a Rigidbody.</summary>
-		static void Triggers () {
+		/// <summary>The colliders of the active objects in the scene, in creation order.</summary>
+		internal static List<Collider> Colliders () {
 			List<Collider> cols = new List<Collider>();
 			foreach (GameObject g in objects) {
 				Collider c = g.GetComponent<Collider>();
 				if (c != null && g.activeInHierarchy) cols.Add(c);
 			}
+			return cols;
+		}
+
+		static void Triggers () {
+			List<Collider> cols = Colliders();
 			int n = cols.Count;
 			Bounds[] bounds = new Bounds[n];
 			bool[] body = new bool[n];
