@@ -12,15 +12,15 @@ public static partial class Levels {
 	public static void Game () {
 		Make("Ground", null, 0, -0.5f, 400).AddComponent<Collider>().size = new Vector3(60, 1, 1000);
 		Player player = Hero();
-		Zone("Ckeckpoint", 0, 0, 2).AddComponent<Ckeckpoint>();
+		Zone("Ckeckpoint", 0, 0, 2, 2).AddComponent<Ckeckpoint>();
 		player.starting_tutorial = Hint(0, 0, 8, false,
 			"Move with W A S D or the left stick and turn the camera with the mouse. Space jumps.",
 			"Poruszaj sie W A S D lub lewa galka, obracaj kamere myszka. Spacja to skok.");
 		PauseMenu();
 		Powers(player);
 
-		Zone("HealthRune", 0, 70, 2).AddComponent<HealthRune>();
-		Zone("ManaRune", 0, 74, 2).AddComponent<ManaRune>();
+		Zone("HealthRune", 0, 70, 2, 2).AddComponent<HealthRune>();
+		Zone("ManaRune", 0, 74, 2, 2).AddComponent<ManaRune>();
 		Make("HealthStone", null, 3, 0, 80).AddComponent<HealthStone>();
 		Make("ManaStone", null, -3, 0, 86).AddComponent<ManaStone>();
 
@@ -29,7 +29,7 @@ public static partial class Levels {
 			"Przytrzymaj prawy przycisk myszy, aby namierzyc wroga. Z namierzonym wrogiem Spacja robi unik.");
 		Warrior(0, 1, 100);
 		Mage(3, 1, 115);
-		Zone("Ckeckpoint", 0, 125, 2).AddComponent<Ckeckpoint>();
+		Zone("Ckeckpoint", 0, 125, 2, 2).AddComponent<Ckeckpoint>();
 		Puzzles();
 		Arenas();
 	}
@@ -68,7 +68,7 @@ public static partial class Levels {
 	}
 
 	static void Powers (Player player) {
-		FirePower fire = Zone("FirePower", 0, 12, 2).AddComponent<FirePower>();
+		FirePower fire = Zone("FirePower", 0, 12, 2, 2).AddComponent<FirePower>();
 		fire.PP = player;
 		fire.messageOff1 = Hint(0, 8, 2, true, "Walk into the flame to take the power of fire.",
 			"Wejdz w plomien, aby zdobyc moc ognia.").GetComponent<Tutorial>();
@@ -83,7 +83,7 @@ public static partial class Levels {
 		fire.t2 = Torch("FireTorch2", 3, 20, false);
 		Pair(fire.t1, fire.t2, Doors("FireDoor", 22));
 
-		AirPower air = Zone("AirPower", 0, 30, 2).AddComponent<AirPower>();
+		AirPower air = Zone("AirPower", 0, 30, 2, 2).AddComponent<AirPower>();
 		air.PP = player;
 		air.messageOff = Hint(0, 27, 2, true, "Walk into the wind to take the power of air.",
 			"Wejdz w wiatr, aby zdobyc moc powietrza.");
@@ -95,7 +95,7 @@ public static partial class Levels {
 		air.gate1 = gates[0];
 		air.gate2 = gates[1];
 
-		WaterPower water = Zone("WaterPower", 0, 41, 2).AddComponent<WaterPower>();
+		WaterPower water = Zone("WaterPower", 0, 41, 2, 2).AddComponent<WaterPower>();
 		water.PP = player;
 		water.mess15 = Hint(0, 38, 2, true, "Walk into the water to take the power of ice.",
 			"Wejdz w wode, aby zdobyc moc lodu.");
@@ -107,7 +107,7 @@ public static partial class Levels {
 		water.torch2 = Torch("WaterTorch2", 3, 47, false);
 		Pair(water.torch1, water.torch2, Doors("WaterDoor", 49));
 
-		EarthPower earth = Zone("EarthPower", 0, 55, 2).AddComponent<EarthPower>();
+		EarthPower earth = Zone("EarthPower", 0, 55, 2, 2).AddComponent<EarthPower>();
 		earth.PP = player;
 		earth.message = Hint(0, 55, 4, false, "Hold the mouse wheel or Q to charge with the earth and break cracked walls.",
 			"Przytrzymaj kolko myszy lub Q, aby szarzowac z moca ziemi i kruszyc pekniete mury.");
@@ -123,7 +123,7 @@ public static partial class Levels {
 
 	/// <summary>A cracked wall across the road that an earth charge breaks, showing its rubble.</summary>
 	static GameObject Wall (string name, float z) {
-		GameObject g = Zone(name, 0, z, 1);
+		GameObject g = Zone(name, 0, z, 1, 2);
 		g.GetComponent<Collider>().size = new Vector3(4, 3, 1);
 		GameObject rubble = Make(name + "Rubble", null, 0, 0, z);
 		rubble.SetActive(false);

@@ -14,12 +14,15 @@ public static partial class Levels {
 		return t;
 	}
 
-	/// <summary>A trigger box on the road, 2 high, its bottom on the ground.</summary>
-	static GameObject Zone (string name, float x, float z, float size) {
-		GameObject g = Make(name, null, x, 1, z);
+	/// <summary>
+	/// A trigger box on the road, its bottom on the ground: by default a low plate that the hero meets and a spell
+	/// flying at his height passes over; 2 high for what bobs, or what sets the hero back where it stands.
+	/// </summary>
+	static GameObject Zone (string name, float x, float z, float size, float height = 0.4f) {
+		GameObject g = Make(name, null, x, height / 2, z);
 		Collider c = g.AddComponent<Collider>();
 		c.isTrigger = true;
-		c.size = new Vector3(size, 2, size);
+		c.size = new Vector3(size, height, size);
 		return g;
 	}
 

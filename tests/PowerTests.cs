@@ -31,8 +31,9 @@ public class PowerTests : Play {
 	public void NoSpellIsCastDuringTheCooldownOrBelow30Mana () {
 		Enter();
 		Take("FirePower");
-		Put(hero, 0, 25);
 		Assert.Equal(30, Cast(1));
+		Assert.Contains("Click the left mouse button to cast a fireball.", Program.Status());
+		Assert.NotNull(GameObject.Find("Fireball(Clone)"));
 		Run(30);
 		int before = Mana(hero);
 		Run(1, "Mouse0");
