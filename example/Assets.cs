@@ -75,10 +75,15 @@ public static class Assets {
 		return g;
 	}
 
-	/// <summary>A warrior buried so that, risen, it stands where it was put.</summary>
+	/// <summary>
+	/// A warrior buried so that, risen, it stands where it was put; it rises for a hero that comes within 10 units of
+	/// where it lies, so that one made 7 units from him rises too.
+	/// </summary>
 	public static GameObject Warrior (float x, float y, float z) {
 		GameObject g = Skeleton("Warrior", "skeletonDark", x, y, z);
-		g.AddComponent<Enemy1>().PosInUnderground = -4.2f;
+		Enemy1 warrior = g.AddComponent<Enemy1>();
+		warrior.PosInUnderground = -4.2f;
+		warrior.detectRadius = 10;
 		return g;
 	}
 

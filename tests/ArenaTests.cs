@@ -35,6 +35,8 @@ public class ArenaTests : Play {
 		Run(499);
 		Assert.Equal(5, Count("Warrior(Clone)"));
 		Assert.True(GameObject.Find("Warrior(Clone)").GetComponent<Enemy1>().fury);
+		Run(30);
+		Assert.True(GameObject.FindGameObjectsWithTag("Enemy").Where(g => g.name == "Warrior(Clone)").All(g => g.transform.position.y > 0));
 		Run(500);
 		Assert.Equal(2, Count("Mage(Clone)"));
 		Assert.True((GameObject.Find("Mage(Clone)").transform.position - hero.transform.position).magnitude < 5.6f);
@@ -45,7 +47,9 @@ public class ArenaTests : Play {
 		Enter();
 		Arena1 arena = Get<Arena1>("Arena1");
 		Take("Arena1");
-		Run(3130);
+		Run(600);
+		Slay();
+		Run(2530);
 		Slay();
 		Run(130);
 		Assert.False(arena.boss.activeSelf);
@@ -137,8 +141,10 @@ public class ArenaTests : Play {
 		Assert.False(arena.boss.activeSelf);
 		Run(1);
 		Assert.True(arena.boss.activeSelf && arena.enemy1.activeSelf && arena.enemy5.activeSelf);
+		Slay();
 		Run(100);
 		Assert.Equal(1, Count("Warrior(Clone)"));
+		Slay();
 		Run(600);
 		Assert.Equal(1, Count("Mage(Clone)"));
 		arena.boss.GetComponent<Enemies>().Damage(2000, 4);
