@@ -70,7 +70,6 @@ namespace UnityEngine {
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 		}
 
-		/// <summary>Unity's rule: a pair sends messages when one collider is a trigger and one object has a Rigidbody.</summary>
 		/// <summary>The colliders of the active objects in the scene, in creation order.</summary>
 		internal static List<Collider> Colliders () {
 			List<Collider> cols = new List<Collider>();
@@ -81,6 +80,7 @@ namespace UnityEngine {
 			return cols;
 		}
 
+		/// <summary>Unity's rule: a pair sends messages when one collider is a trigger and one object has a Rigidbody.</summary>
 		static void Triggers () {
 			List<Collider> cols = Colliders();
 			int n = cols.Count;
