@@ -41,8 +41,9 @@ public class PauseMenu : MonoBehaviour {
 				text3.SetActive(false);
 				panel.SetActive(false);
 			} else if (angle_in_d > 240 && angle_in_d < 300) {
-				// Time scale must be restored before loading, otherwise the new scene starts
-				// frozen.
+				// Time scale and pause must be restored before loading, otherwise the new scene
+				// starts frozen.
+				pause = false;
 				Time.timeScale = 1;
 				Application.LoadLevel (0);
 			}

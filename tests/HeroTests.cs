@@ -25,6 +25,7 @@ public class HeroTests : Play {
 		Run(1, "S");
 		Run(1, "Return");
 		Assert.Equal(0, Application.loadedLevel);
+		Assert.False(PauseMenu.pause);
 	}
 
 	[Fact]
