@@ -39,8 +39,8 @@ public class FourTorchesTrueFalse : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (transform.Find("model") != null) {
-			// hajha is found only when a "model" child exists, and the press animation in Update
-			// needs it.
+			// hajha is found only when a "model" child exists; without it Update skips the press
+			// animation.
 			hajha = transform.Find("model").Find("hajha").gameObject;
 		}
 	}
@@ -53,9 +53,9 @@ public class FourTorchesTrueFalse : MonoBehaviour {
 		}
 
 		if (pushed != 0) {
-			if (pushed > 70) {
+			if (hajha != null && pushed > 70) {
 				hajha.transform.RotateAround (hajha.transform.parent.position, Vector3.left, -1f);
-			} else {
+			} else if (hajha != null) {
 				hajha.transform.RotateAround (hajha.transform.parent.position, Vector3.left, 1f);
 			}
 			pushed --;
