@@ -43,8 +43,8 @@ public class Boss : MonoBehaviour {
 		// The boss stays idle until the player's T counter reaches 240.
 		if(player.GetComponent<Player>().T < 240) return;
 		++T;
-		// Regenerates 1 HP every 60 frames, capped at HPMAX.
-		if(T%60 == 0) {
+		// Regenerates 1 HP every 60 frames while alive, capped at HPMAX.
+		if(T%60 == 0 && enemy_script.HP > 0) {
 			HP = enemy_script.HP + 1;
 			if(HP > HPMAX) HP = HPMAX;
 			GetComponent<Enemies>().setHP(HP);

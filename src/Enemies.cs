@@ -43,7 +43,7 @@ public class Enemies : MonoBehaviour {
 		if(hit_time != 0 && FREEZE == 0) hit_time--;
 		if(BURN_TIME != 0) {
 			// Burning takes 1 HP every 6 frames, so a full 120-frame burn deals 20 damage.
-			if(BURN_TIME % 6 == 0) {HP--;}
+			if(BURN_TIME % 6 == 0) {HP--; if(HP <= 0) isTargetable = false;}
 			--BURN_TIME;
 			flames.SetActive(true);
 		} else {

@@ -88,7 +88,7 @@ public class FourTorches : MonoBehaviour {
 			right.transform.RotateAround (right.transform.parent.position, Vector3.up, 1f);
 		}else if (!isTriggered && rot > 0) {
 			if (rot == 70 && GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().T > 5) {
-				isTriggered = true;
+				isTriggered = false;
 				AudioClip door = Resources.Load("Door") as AudioClip;
 				AudioSource.PlayClipAtPoint(door, Vector3.zero);
 			}

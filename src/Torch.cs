@@ -85,7 +85,7 @@ public class Torch : MonoBehaviour {
 				if (c.GetComponent<Frostbolt> () != null) {
 						// The door sound plays only if putting out this torch breaks a lit pair
 						// and the player's T is above 60.
-						if(secondTorch!=null && secondTorch.isActive && GameObject.FindGameObjectWithTag ("Player").GetComponent<Player>().T>60)
+						if(isActive && secondTorch!=null && secondTorch.isActive && GameObject.FindGameObjectWithTag ("Player").GetComponent<Player>().T>60)
 						{AudioClip Door = Resources.Load("Door") as AudioClip;
 						AudioSource.PlayClipAtPoint(Door, Vector3.zero);}
 						Deactivate();

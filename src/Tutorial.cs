@@ -45,7 +45,7 @@ public class Tutorial : MonoBehaviour {
 						if (PauseMenu.pause == true) {
 								return;
 						}
-						GUI.color = Color.black;
+						GUI.color = Color.white;
 
 			// Four black copies offset by 3 pixels in each diagonal, drawn under the white one,
 			// give the text an outline; the last label is drawn on top.

@@ -123,6 +123,7 @@ namespace UnityEngine {
 		}
 
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
+		public static Color white { get { return new Color(1, 1, 1, 1); } }
 	}
 
 	public struct Rect {
